@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class BGMManager : MonoBehaviour 
+{
+    static AudioSource audioSource;
+	// Use this for initialization
+	void Awake () 
+    {
+        audioSource = GetComponent<AudioSource>();
+	}
+
+    public static void Small()
+    {
+        audioSource.volume = 0.2f;
+    }
+
+    public static void Big()
+    {
+        audioSource.volume = 0.8f;
+    }
+}

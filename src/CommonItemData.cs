@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class CommonItemData
+{
+
+	public ItemType itemType;
+	public int count;
+	public GunID carID;
+	public CurrencyID currencyID;
+
+	public CommonItemData(ItemType itemType, string itemID, int count)
+	{
+		this.itemType = itemType;
+		this.count = count;
+		switch (itemType)
+		{
+			case ItemType.Gun:
+				this.carID = (GunID)System.Enum.Parse(typeof(GunID), itemID);
+				break;
+			case ItemType.Currency:
+				this.currencyID = (CurrencyID)System.Enum.Parse(typeof(CurrencyID), itemID);
+				break;
+		}
+	}
+
+	public CommonItemData(GunID carID, int count)
+	{
+		this.itemType = ItemType.Gun;
+		this.carID = carID;
+		this.count = count;
+	}
+
+	public CommonItemData(CurrencyID currencyID, int count)
+	{
+		this.itemType = ItemType.Currency;
+		this.currencyID = currencyID;
+		this.count = count;
+	}
+
+	public Sprite GetIcon()
+	{
+		Sprite sprite = null;
+		switch (itemType)
+		{
+			case ItemType.Currency:
+				break;
+		}
+		return sprite;
+	}
+}
