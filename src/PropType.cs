@@ -9,4 +9,5 @@ public enum PropType
     Ammo,
     Brick,
     Random,
+    None,
 }

@@ -69,7 +69,7 @@ public class UIManager : MonoBehaviour
         QuickLogin();
     }
     private string imei;
-    private void QuickLogin()
+    public void QuickLogin()
     {
         imei = NetEngineManager.instance.getImei();
 

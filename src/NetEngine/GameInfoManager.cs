@@ -1,0 +1,9 @@
+namespace NetEngine
+{
+    public class GameInfoManager
+    {
+        public static readonly GameInfoManager instance = new GameInfoManager();
+
+        public string[] DataActivityList;
+    }
+}
