@@ -36,7 +36,7 @@ namespace UnityEngine
                 go.transform.Detach();
                 foreach (Transform t in go.transform.Subtree())
                 {
-                    t.gameObject.destroyed = true;
+                    t.destroyed = t.gameObject.destroyed = true;
                     t.gameObject.components.ForEach(c => c.destroyed = true);
                 }
             }
@@ -230,8 +230,6 @@ namespace UnityEngine
             Vector3 d = a - b;
             return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
         }
-
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     // Kept as Euler angles: the stand-in only turns objects, it never composes rotations.
@@ -267,8 +265,6 @@ namespace UnityEngine
 
         // The int form leaves out its upper bound, as Unity's does.
         public static int Range(int min, int max) => max <= min ? min : random.Next(min, max);
-
-        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
     public static class Time
@@ -401,9 +397,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
+        // How often it played: nothing is drawn.
         public int playCount;
-
-        public bool isPlaying => playCount > 0;
 
         public void Play() => playCount++;
     }

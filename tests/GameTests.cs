@@ -11,16 +11,23 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // One test a job, each on fresh storage, played through the example's host as a user plays it.
-public class GameTests
+public class GameTests : IDisposable
 {
+    readonly string dir = Path.Combine(Path.GetTempPath(), "gungame-test-" + Guid.NewGuid().ToString("N"));
+
     const string MAIN = "Canvas/PanelMain/", GAME = "Canvas/PanelGame/", REGISTER = "Canvas/PopupRegister/";
     const string LIST = MAIN + "Scroll View/Viewport/Content/", COINS = "Canvas/Item_TopBar/Coin/Text_Number";
 
     public GameTests()
     {
-        string dir = Path.Combine(Path.GetTempPath(), "gungame-test-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("GUNGAME_DATA", dir + "/data");
         Environment.SetEnvironmentVariable("GUNGAME_SERVER", dir + "/server");
+    }
+
+    public void Dispose()
+    {
+        if (Directory.Exists(dir))
+            Directory.Delete(dir, true);
     }
 
     static void Start(string debug = "") => Host.Start(view => view.Replace(": GameDebug", ": GameDebug " + debug));
@@ -232,6 +239,7 @@ public class GameTests
         Start();
         Assert.Equal("M249", Text(MAIN + "Name/Text"));
         Assert.True(Host.Find(LIST + "Item_Gun[7]/Toggle").GetComponent<Toggle>().isOn);
+        Assert.Equal(0, Host.Find(MAIN + "Scroll View").GetComponent<ScrollRect>().verticalNormalizedPosition);
     }
 
     [Fact]
