@@ -16,8 +16,11 @@ namespace GameServer
         private static string PlayerFile(string userId) =>
             Path.Combine(Directory.CreateDirectory(Path.Combine(Folder, "players")).FullName, userId + ".json");
 
-        public static string FindByUserId(string userId) =>
-            File.Exists(PlayerFile(userId)) ? File.ReadAllText(PlayerFile(userId)) : null;
+        public static string FindByUserId(string userId)
+        {
+            string file = PlayerFile(userId);
+            return File.Exists(file) ? File.ReadAllText(file) : null;
+        }
 
         /// <summary>Stores the whole player, a new one included.</summary>
         public static string UpdatePlayerInfo(string userId, string player)

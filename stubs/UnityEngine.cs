@@ -309,11 +309,12 @@ namespace UnityEngine
         {
             get
             {
-                if (loadedFile != File)
+                string file = File;
+                if (loadedFile != file)
                 {
-                    loadedFile = File;
-                    prefs = System.IO.File.Exists(File)
-                        ? JsonConvert.DeserializeObject<Dictionary<string, string>>(System.IO.File.ReadAllText(File))
+                    loadedFile = file;
+                    prefs = System.IO.File.Exists(file)
+                        ? JsonConvert.DeserializeObject<Dictionary<string, string>>(System.IO.File.ReadAllText(file))
                         : new Dictionary<string, string>();
                 }
                 return prefs;
