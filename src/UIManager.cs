@@ -93,7 +93,7 @@ public class UIManager : MonoBehaviour
     }
     private void GetActivityList()
     {
-        Messager.Instance.ActivityList(OnGetActivityListSuccess, null);
+        Messager.Instance.ActivityList(OnGetActivityListSuccess, OnGetActivityListError);
     }
     private void OnGetActivityListSuccess(string s)
     {
@@ -105,6 +105,11 @@ public class UIManager : MonoBehaviour
             GameInfoManager.instance.DataActivityList = list.arrayData;
         }
 
+        MyGame.uiManager.ShowPanel(UIConst.PANEL_MAIN);
+    }
+    private void OnGetActivityListError(string s)
+    {
+        // Without the event list the main panel still shows, with whatever event data was set.
         MyGame.uiManager.ShowPanel(UIConst.PANEL_MAIN);
     }
 

@@ -235,6 +235,10 @@ public class GameTests : IDisposable
         timeData.Load();
         Assert.Equal(TimeUtil.GetTimeSpanDays(), timeData.GetLastDay());
         Assert.False(timeData.IsNewDay());
+        byte[] saved = Archive.Read("TimeData");
+        Archive.Save("TimeData", new byte[100]);
+        Archive.Save("TimeData", saved);
+        Assert.Equal(saved, Archive.Read("TimeData"));
 
         Start();
         Assert.Equal("M249", Text(MAIN + "Name/Text"));

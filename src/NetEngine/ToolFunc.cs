@@ -194,7 +194,7 @@ namespace NetEngine
             EventTrigger.Entry entryBeginDrag = new EventTrigger.Entry();
             entryBeginDrag.eventID = EventTriggerType.BeginDrag;
 
-            UnityEngine.Events.UnityAction<BaseEventData> delegateEntryBeginDrag = new UnityEngine.Events.UnityAction<BaseEventData>(_BeginDrag);
+            UnityEngine.Events.UnityAction<BaseEventData> delegateEntryBeginDrag = new UnityEngine.Events.UnityAction<BaseEventData>((BaseEventData ped) => { staticSR = _parentSR; _BeginDrag(ped); });
 
             entryBeginDrag.callback.AddListener(delegateEntryBeginDrag);
             eventTrigger.triggers.Add(entryBeginDrag);
@@ -203,7 +203,7 @@ namespace NetEngine
             EventTrigger.Entry entryDrag = new EventTrigger.Entry();
             entryDrag.eventID = EventTriggerType.Drag;
 
-            UnityEngine.Events.UnityAction<BaseEventData> delegateEntryDrag = new UnityEngine.Events.UnityAction<BaseEventData>(_Drag);
+            UnityEngine.Events.UnityAction<BaseEventData> delegateEntryDrag = new UnityEngine.Events.UnityAction<BaseEventData>((BaseEventData ped) => { staticSR = _parentSR; _Drag(ped); });
 
             entryDrag.callback.AddListener(delegateEntryDrag);
             eventTrigger.triggers.Add(entryDrag);
@@ -212,7 +212,7 @@ namespace NetEngine
             EventTrigger.Entry entryEndDrag = new EventTrigger.Entry();
             entryEndDrag.eventID = EventTriggerType.EndDrag;
 
-            UnityEngine.Events.UnityAction<BaseEventData> delegateEntryEndDrag = new UnityEngine.Events.UnityAction<BaseEventData>(_EndDrag);
+            UnityEngine.Events.UnityAction<BaseEventData> delegateEntryEndDrag = new UnityEngine.Events.UnityAction<BaseEventData>((BaseEventData ped) => { staticSR = _parentSR; _EndDrag(ped); });
 
             entryEndDrag.callback.AddListener(delegateEntryEndDrag);
             eventTrigger.triggers.Add(entryEndDrag);

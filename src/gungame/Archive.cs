@@ -28,7 +28,7 @@ namespace gungame
         public static void Save(string name, byte[] data)
         {
             name = Application.persistentDataPath + "/" + name;
-            FileStream fs = new FileStream(name, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fs = new FileStream(name, FileMode.Create, FileAccess.Write);
             fs.Write(data, 0, data.Length);
             fs.Close();
         }
