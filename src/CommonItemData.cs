@@ -5,7 +5,7 @@ public class CommonItemData
 
 	public ItemType itemType;
 	public int count;
-	public GunID carID;
+	public GunID gunID;
 	public CurrencyID currencyID;
 
 	public CommonItemData(ItemType itemType, string itemID, int count)
@@ -15,7 +15,7 @@ public class CommonItemData
 		switch (itemType)
 		{
 			case ItemType.Gun:
-				this.carID = (GunID)System.Enum.Parse(typeof(GunID), itemID);
+				this.gunID = (GunID)System.Enum.Parse(typeof(GunID), itemID);
 				break;
 			case ItemType.Currency:
 				this.currencyID = (CurrencyID)System.Enum.Parse(typeof(CurrencyID), itemID);
@@ -23,10 +23,10 @@ public class CommonItemData
 		}
 	}
 
-	public CommonItemData(GunID carID, int count)
+	public CommonItemData(GunID gunID, int count)
 	{
 		this.itemType = ItemType.Gun;
-		this.carID = carID;
+		this.gunID = gunID;
 		this.count = count;
 	}
 

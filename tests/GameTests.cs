@@ -84,7 +84,7 @@ public class GameTests : IDisposable
         Assert.Equal("Best Score: 0", Text("Canvas/Item_TopBar/Text_Score"));
         PlayerInfo player = OnServer();
         Assert.Equal("Alice_1", player.name);
-        Assert.Equal(Enumerable.Range(0, 8).Select(i => i == 0), Enumerable.Range(0, 8).Select(i => player.d_userData.guns[(GunID)i]));
+        Assert.Equal(Enumerable.Range(0, (int)GunID.Count).Select(i => i == 0), Enumerable.Range(0, (int)GunID.Count).Select(i => player.d_userData.guns[(GunID)i]));
     }
 
     [Fact]
@@ -92,7 +92,7 @@ public class GameTests : IDisposable
     {
         Register();
         Assert.Equal(new[] { "Nagant M1895", "Beretta M9", "Kar98K", "M16A4", "AKM", "M16A4 Gold", "UMP9", "M249" },
-            Enumerable.Range(0, 8).Select(i => Text(LIST + $"Item_Gun[{i}]/Text_Name")));
+            Enumerable.Range(0, (int)GunID.Count).Select(i => Text(LIST + $"Item_Gun[{i}]/Text_Name")));
 
         Run("click " + LIST + "Item_Gun[4]/Toggle");
         Assert.Equal("AKM", Text(MAIN + "Name/Text"));
@@ -100,7 +100,7 @@ public class GameTests : IDisposable
         Assert.False(Shown(MAIN + "Button_Play"));
         Assert.Equal(new[] { "2", "3", "30" }, new[] { "Weight", "FIreRate", "Ammo" }.Select(d => Text(MAIN + $"Data/Item_Gun_Data_{d}/Text_Value")));
         Assert.Equal(new[] { true, true, false }, Enumerable.Range(0, 3).Select(i => Shown(MAIN + "Data/Item_Gun_Data_Weight/FG/Image_BG_" + i)));
-        Assert.Equal(new[] { 4 }, Enumerable.Range(0, 8).Where(i => Host.Find(LIST + $"Item_Gun[{i}]/Toggle").GetComponent<Toggle>().isOn));
+        Assert.Equal(new[] { 4 }, Enumerable.Range(0, (int)GunID.Count).Where(i => Host.Find(LIST + $"Item_Gun[{i}]/Toggle").GetComponent<Toggle>().isOn));
         Assert.True(Shown("ModelManager/AKM"));
         Assert.False(Shown("ModelManager/NagantM1895"));
     }
@@ -266,7 +266,7 @@ public class GameTests : IDisposable
     [Fact]
     public void HelpersParseAndFormat()
     {
-        Assert.Equal(GunID.AKM, new CommonItemData(ItemType.Gun, "AKM", 1).carID);
+        Assert.Equal(GunID.AKM, new CommonItemData(ItemType.Gun, "AKM", 1).gunID);
         Assert.Equal(CurrencyID.GEM, new CommonItemData(ItemType.Currency, "GEM", 1).currencyID);
         Assert.Equal("1:15", ToolFunc.ConvertInt2Time(75));
         Assert.Equal("0:05", ToolFunc.ConvertInt2Time(5));
