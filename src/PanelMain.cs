@@ -150,12 +150,9 @@ public class PanelMain : IScreen
     /// </summary>
     private void ShowData()
     {
-        ItemGunData.Data data = new ItemGunData.Data(currentGun.weight, STR.WEIGHT);
-        itemGunDataWeight.InitValue(data);
-        ItemGunData.Data data2 = new ItemGunData.Data(currentGun.fireRate, STR.FIRE_RATE);
-        itemGunDataFireRate.InitValue(data2);
-        ItemGunData.Data data3 = new ItemGunData.Data(currentGun.ammo, STR.AMMO);
-        itemGunDataAmmo.InitValue(data3);
+        itemGunDataWeight.InitValue(new ItemGunData.Data(currentGun.weight, STR.WEIGHT));
+        itemGunDataFireRate.InitValue(new ItemGunData.Data(currentGun.fireRate, STR.FIRE_RATE));
+        itemGunDataAmmo.InitValue(new ItemGunData.Data(currentGun.ammo, STR.AMMO));
     }
     public override void Hide()
     {
@@ -193,11 +190,11 @@ public class PanelMain : IScreen
     private void RewardCoin()
     {
         // Unity's int Random.Range excludes the upper bound, so the reward is 1000 to 1499 coins.
-        int num = Random.Range(1000, 1500);
-        CommonItemData data = new CommonItemData(CurrencyID.COIN, num);
+        int coins = Random.Range(1000, 1500);
+        CommonItemData data = new CommonItemData(CurrencyID.COIN, coins);
 
         // The popup is shown with the same amount that is then added to the coins.
         MyGame.uiManager.ShowGetItem(data);
-        MyGame.currency.AddCurrency(CurrencyID.COIN, num);
+        MyGame.currency.AddCurrency(CurrencyID.COIN, coins);
     }
 }
